@@ -20,7 +20,7 @@ public class ShieldDuration : MonoBehaviour {
 
 		GameObject freeShip = GameObject.FindGameObjectWithTag("FreeShip");
 		GameObject secondShip = GameObject.FindGameObjectWithTag("SecondShip");
-		GameObject thirdShip = GameObject.FindGameObjectWithTag("ThirdShip");
+		GameObject thirdShip = GameObject.FindGameObjectWithTag("TridentShip");
 		GameObject raptorShip = GameObject.FindGameObjectWithTag("Raptor");
 
 		if (_minigunTimeRemaining > 0) {

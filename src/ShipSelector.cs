@@ -8,25 +8,25 @@ public class ShipSelector : MonoBehaviour {
 	/// </summary>
 	public void FreeShip()
 	{
-		PlayerPrefs.SetInt("SelectedCharacter", 0);
+		PlayerPrefs.SetInt("SelectedShip", 0);
 		SceneManager.LoadScene("LevelSelectionScene");
 	}
 
 	public void SecondShip()
 	{
-		PlayerPrefs.SetInt("SelectedCharacter", 1);
+		PlayerPrefs.SetInt("SelectedShip", 1);
 		SceneManager.LoadScene("LevelSelectionScene");
 	}
 
 	public void ThirdShip()
 	{
-		PlayerPrefs.SetInt("SelectedCharacter", 2);
+		PlayerPrefs.SetInt("SelectedShip", 2);
 		SceneManager.LoadScene("LevelSelectionScene");
 	}
 
 	public void TridentShip()
 	{
-		PlayerPrefs.SetInt("SelectedCharacter", 3);
+		PlayerPrefs.SetInt("SelectedShip", 3);
 		SceneManager.LoadScene("LevelSelectionScene");
 	}
 }
