@@ -65,7 +65,7 @@ public class MenuManager : MonoBehaviour {
     void Start () {
 
         //save the player current highscore on the leaderboard:
-        AddScoreToLeaderboard(PlayerPrefs.GetInt("HighScore"), "LEADERBOARD_ID_PLACEHOLDER");
+        AddScoreToLeaderboard(PlayerPrefs.GetInt("HighScore"), GPGSIds.leaderboard_the_best_pilots_of_the_universe);
 
 
 		// The diamond count is read from PlayerPrefs under the key "Diamante". A missing key shows

@@ -15,6 +15,7 @@ public class ShowRewardedAd : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
+		StartCoroutine(checkInternetConnection());
 	}
 
 	public IEnumerator checkInternetConnection() {
