@@ -29,7 +29,6 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Time.time = 0;
             Time.timeScale = 1;
-            Input.acceleration = Vector3.zero;
             QuitRequested = false;
             keys.Clear();
             routines.Clear();
@@ -38,8 +37,6 @@ namespace UnityEngine
 
         /// <summary>The key reads as pressed down during the next frame.</summary>
         public static void PressKey(KeyCode key) => keys.Add(key);
-
-        public static void SetAcceleration(Vector3 acceleration) => Input.acceleration = acceleration;
 
         /// <summary>Takes the object and its children out of the scene, to be copied by Instantiate.</summary>
         public static GameObject Prefab(GameObject original)

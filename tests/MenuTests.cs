@@ -205,17 +205,23 @@ public class MenuTests : SceneTest
         Assert.Equal("Nu ai destule diamante! Gratis Continua", shop.title.text + " " + shop.freeText.text + " " + shop.resume.text);
     }
 
-    [Fact]
-    public void BriefingShowsTheStoredMissionAndOkOpensItsLevel()
+    static MissionInfoManager Briefing(int mission)
     {
-        PlayerPrefs.SetInt("Mission", 4);
-        PlayerPrefs.SetInt("Language", 2);
+        PlayerPrefs.SetInt("Mission", mission);
         SceneManager.LoadScene("MissionInfo");
         var briefing = Add<MissionInfoManager>();
         briefing.dialogText = Label("scene");
         briefing.waitPanel = Obj();
         briefing.waitPanel.SetActive(false);
         Engine.Frame();
+        return briefing;
+    }
+
+    [Fact]
+    public void BriefingShowsTheStoredMissionAndOkOpensItsLevel()
+    {
+        PlayerPrefs.SetInt("Language", 2);
+        MissionInfoManager briefing = Briefing(4);
         Assert.StartsWith("Sembra che la distruzione", briefing.dialogText.text);
 
         briefing.OKButton();
@@ -226,14 +232,8 @@ public class MenuTests : SceneTest
     [Fact]
     public void UnknownMissionKeepsTheTextAndOpensNothing()
     {
-        PlayerPrefs.SetInt("Mission", 10);
         PlayerPrefs.SetInt("Language", 1);
-        SceneManager.LoadScene("MissionInfo");
-        var briefing = Add<MissionInfoManager>();
-        briefing.dialogText = Label("scene");
-        briefing.waitPanel = Obj();
-        Engine.Frame();
-
+        MissionInfoManager briefing = Briefing(10);
         briefing.OKButton();
         Assert.Equal("scene", briefing.dialogText.text);
         Assert.Equal("MissionInfo", Scene);

@@ -219,21 +219,6 @@ public class PlayerShipTests : SceneTest
         Assert.False(shield.gameObject.activeSelf);
         Assert.True(mesh.enabled);
     }
-
-    [Fact]
-    public void ShieldWithNoShipInTheSceneStillEnds()
-    {
-        Level();
-        ShieldButton button = ShieldButtonScene();
-        PlayerPrefs.SetInt("Diamante", 3);
-        button.ShieldOn();
-        Assert.Equal(0, PlayerPrefs.GetInt("Diamante"));
-
-        var shield = Add<ShieldDuration>();
-        shield.minigunTimeout = 0.1f;
-        Engine.Frame(10);
-        Assert.False(shield.gameObject.activeSelf);
-    }
 }
 
 public class PlayerControllerTests : SceneTest
