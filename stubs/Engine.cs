@@ -14,7 +14,7 @@ namespace UnityEngine
 
         internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
         internal static readonly List<Routine> routines = new List<Routine>();
-        internal static readonly List<Object> doomed = new List<Object>();
+        internal static readonly List<GameObject> doomed = new List<GameObject>();
         internal static int frame;
 
         public static bool QuitRequested { get; internal set; }
@@ -67,7 +67,7 @@ namespace UnityEngine
                 Run(b => b.started, b => b.Call("Update"));
                 RunRoutines();
                 keys.Clear();
-                foreach (Object obj in doomed.ToList())
+                foreach (GameObject obj in doomed.ToList())
                 {
                     Remove(obj);
                 }
@@ -154,15 +154,9 @@ namespace UnityEngine
             }
         }
 
-        static void Remove(Object obj)
+        static void Remove(GameObject gone)
         {
-            obj.destroyed = true;
-            if (obj is Component part)
-            {
-                part.gameObject.components.Remove(part);
-                return;
-            }
-            var gone = (GameObject)obj;
+            gone.destroyed = true;
             gone.scene?.objects.Remove(gone);
             gone.transform.parent?.children.Remove(gone.transform);
             foreach (Transform child in gone.transform.children.ToList())

@@ -27,26 +27,16 @@ public class PlayerShipTests : SceneTest
         manager.gameOverPanel.SetActive(false);
     }
 
-    static GameObject Ship<T>(string tag, int armor) where T : RaptorArmor, new()
+    /// <summary>A ship prefab with its armour and the effects its script instantiates.</summary>
+    static GameObject Ship<T>(string tag, int armor) where T : MonoBehaviour, new()
     {
         GameObject ship = Prefab(tag, tag);
-        ship.AddComponent<T>().armor = armor;
+        dynamic script = ship.AddComponent<T>();
+        script.armor = armor;
+        script.playerExplosion = Prefab("playerExplosion");
+        script.hitEffect = Prefab("hitEffect");
+        script.hitVFX = Prefab("hitVFX");
         return ship;
-    }
-
-    static GameObject SecondShipPrefab()
-    {
-        GameObject ship = Prefab("SecondShip", "SecondShip");
-        ship.AddComponent<SecondShip>().armor = 80;
-        return ship;
-    }
-
-    static void Effects(GameObject ship)
-    {
-        dynamic armor = ship.GetComponent<MonoBehaviour>();
-        armor.playerExplosion = Prefab("playerExplosion");
-        armor.hitEffect = Prefab("hitEffect");
-        armor.hitVFX = Prefab("hitVFX");
     }
 
     [Theory]
@@ -60,13 +50,9 @@ public class PlayerShipTests : SceneTest
         PlayerPrefs.SetInt("SelectedShip", choice);
         var spawner = Add<SpawnPlayers>();
         spawner.freeShip = Ship<FreeShipArmor>("FreeShip", 50);
-        spawner.secondShip = SecondShipPrefab();
+        spawner.secondShip = Ship<SecondShip>("SecondShip", 80);
         spawner.tridentShip = Ship<ThirdShip>("TridentShip", 100);
         spawner.raptorShip = Ship<RaptorArmor>("Raptor", 150);
-        foreach (GameObject prefab in new[] { spawner.freeShip, spawner.secondShip, spawner.tridentShip, spawner.raptorShip })
-        {
-            Effects(prefab);
-        }
         Engine.Frame(2);
         GameObject ship = GameObject.FindWithTag(tag);
         dynamic shipArmor = ship.GetComponent<MonoBehaviour>();
@@ -100,7 +86,6 @@ public class PlayerShipTests : SceneTest
     {
         Level();
         GameObject ship = Ship<ThirdShip>("TridentShip", 100);
-        Effects(ship);
         ThirdShip armor = Object.Instantiate(ship, Vector3.zero, Quaternion.identity).GetComponent<ThirdShip>();
         Engine.Frame();
         armor.ActivateShield();
@@ -128,8 +113,7 @@ public class PlayerShipTests : SceneTest
         survival.scoreText = Label();
         survival.gameOverPanel = Obj();
         survival.gameOverPanel.SetActive(false);
-        GameObject prefab = SecondShipPrefab();
-        Effects(prefab);
+        GameObject prefab = Ship<SecondShip>("SecondShip", 80);
         SecondShip ship = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<SecondShip>();
         Engine.Frame();
 
