@@ -11,6 +11,7 @@ public class MediumEnemyArmor : MonoBehaviour
     int armor;
     int playerSmallBolt;
     int oneDown;
+    bool destroyed;
     public GameObject enemyExplosion;
    public GameObject hitEffect;
     Level2Manager level2Manager;
@@ -133,9 +134,15 @@ public class MediumEnemyArmor : MonoBehaviour
             Instantiate(hitEffect, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
         }
+        // Destroy is deferred, so later hits in the same step must not report the kill again.
+        if (destroyed)
+        {
+            return;
+        }
         // A FreeShip contact kills at any armor; otherwise only armor reaching exactly 0 does.
         if (other.CompareTag("FreeShip") || (armor == 0))
         {
+            destroyed = true;
             Destroy(gameObject);
             // Destroy is deferred to the end of the frame, so transform still gives the explosion
             // position.
@@ -201,6 +208,7 @@ public class MediumEnemyArmor : MonoBehaviour
         else if (other.CompareTag("SecondShip") || other.CompareTag("Raptor") || other.CompareTag("TridentShip") || other.CompareTag("Bomb"))
         {
             // Contact with these ships or a bomb kills regardless of armor.
+            destroyed = true;
             Destroy(gameObject);
             Instantiate(enemyExplosion, transform.position, transform.rotation);
             if (SceneManager.GetActiveScene().name == "LevelLevel 2")

@@ -23,6 +23,7 @@ public class RaptorArmor : MonoBehaviour
     GameObject shieldTObj;
     bool demaged;
     bool shield;
+    bool destroyed;
 
     GameObject shieldButton;
 
@@ -205,8 +206,9 @@ public class RaptorArmor : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        // Boundary volumes never count as hits and never reach the crush check below.
-        if (other.CompareTag("Boundary"))
+        // Boundary volumes never count as hits and never reach the crush check below. Destroy is
+        // deferred, so nothing that touches the wreck later in the same step counts either.
+        if (other.CompareTag("Boundary") || destroyed)
         {
             return;
         }
@@ -267,6 +269,7 @@ public class RaptorArmor : MonoBehaviour
             // overshoot.
             armor = armor - armor;
             demaged = true;
+            destroyed = true;
             // Destroy takes effect at the end of the frame, so transform can still be read on the
             // next line to place the explosion.
             Destroy(this.gameObject);

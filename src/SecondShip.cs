@@ -23,6 +23,7 @@ public class SecondShip : MonoBehaviour
     GameObject shieldTObj;
     bool demaged;
     bool shield;
+    bool destroyed;
 
     GameObject shieldButton;
 
@@ -210,8 +211,9 @@ public class SecondShip : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        // Boundary volumes never count as hits and never reach the crush check below.
-        if (other.CompareTag("Boundary"))
+        // Boundary volumes never count as hits and never reach the crush check below. Destroy is
+        // deferred, so nothing that touches the wreck later in the same step counts either.
+        if (other.CompareTag("Boundary") || destroyed)
         {
             return;
         }
@@ -275,6 +277,7 @@ public class SecondShip : MonoBehaviour
             // overshoot.
             armor = armor - armor;
             demaged = true;
+            destroyed = true;
             // Destroy takes effect at the end of the frame, so transform can still be read on the
             // next line to place the explosion.
             Destroy(this.gameObject);

@@ -9,6 +9,7 @@ public class TitanEnemy : MonoBehaviour
     int armor;
     int playerSmallBolt;
     int oneDown;
+    bool destroyed;
     public GameObject enemyExplosion;
     public GameObject hitEffect;
     private Level6Manager level6Manager;
@@ -73,10 +74,16 @@ public class TitanEnemy : MonoBehaviour
         {
             armor -= 40;
         }
+        // Destroy is deferred, so later hits in the same step must not report the kill again.
+        if (destroyed)
+        {
+            return;
+        }
         // Ramming by any player ship destroys it at once, whatever armour is left.
         if (other.CompareTag("FreeShip") || armor <= 0 || other.CompareTag("SecondShip")||
             other.CompareTag("TridentShip") || other.CompareTag("Raptor"))
         {
+            destroyed = true;
             // Destroy is deferred to the end of the frame, so transform is still valid for the
             // explosion.
             Destroy(gameObject);

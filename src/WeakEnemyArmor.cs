@@ -9,6 +9,7 @@ public class WeakEnemyArmor : MonoBehaviour
     int armor;
     int playerSmallBolt;
     int oneDown;
+    bool destroyed;
     public GameObject enemyExplosion;
     public GameObject hitEffect;
     private GameController gameController;
@@ -62,10 +63,16 @@ public class WeakEnemyArmor : MonoBehaviour
             Instantiate(hitEffect, other.transform.position, other.transform.rotation);
             Destroy(other.gameObject);
         }
+        // Destroy is deferred, so later hits in the same step must not report the kill again.
+        if (destroyed)
+        {
+            return;
+        }
         // Bombs and player ships destroy it outright; only bolts wear armour down.
         if (other.CompareTag("FreeShip") || armor == 0 || other.CompareTag("SecondShip")||
             other.CompareTag("Raptor") || other.CompareTag("TridentShip")|| other.CompareTag("Bomb"))
         {
+            destroyed = true;
             Destroy(gameObject);
             Instantiate(enemyExplosion, transform.position, transform.rotation);
             // Level 1 reports to GameController, levels 2 and 3 to their own managers.

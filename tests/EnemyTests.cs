@@ -130,6 +130,13 @@ public class EnemyTests : SceneTest
         Bolts(titan, 1);
         Assert.False(titan.gameObject);
         Assert.Equal("1", manager.destroyedText.text);
+
+        var volley = Enemy<TitanEnemy>();
+        Engine.Frame();
+        Hit(volley, "Bomb");
+        Bolts(volley, 2);
+        Assert.Equal("2", manager.destroyedText.text);
+        Assert.Equal(2, Count("Explosion(Clone)"));
     }
 
     [Fact]
