@@ -23,7 +23,7 @@ public class ShowRewardedAd : MonoBehaviour {
 		// Retries until a request succeeds, starting attempts at least two seconds apart.
 		while (!unityAdsInitialized) {
 
-			WWW www = new WWW ("http://google.com");
+			using WWW www = new WWW ("http://google.com");
 			var t1=   Time.fixedTime;
 			yield return www;
 			if (www.error == null) {
