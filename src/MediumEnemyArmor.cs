@@ -34,10 +34,10 @@ public class MediumEnemyArmor : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        GameObject levelm = GameObject.FindWithTag("Level2Manager");
-        if (levelm != null)
+        GameObject level2m = GameObject.FindWithTag("Level2Manager");
+        if (level2m != null)
         {
-            level2Manager = levelm.GetComponent<Level2Manager>();
+            level2Manager = level2m.GetComponent<Level2Manager>();
         }
         GameObject level3m = GameObject.FindWithTag("Level3Manager");
         if (level3m != null)
@@ -45,10 +45,10 @@ public class MediumEnemyArmor : MonoBehaviour
             level3Manager = level3m.GetComponent<Level3Manager>();
         }
 
-        GameObject leve4m = GameObject.FindWithTag("Level4Manager");
-        if (leve4m != null)
+        GameObject level4m = GameObject.FindWithTag("Level4Manager");
+        if (level4m != null)
         { 
-            level4Manager = leve4m.GetComponent<Level4Manager>();
+            level4Manager = level4m.GetComponent<Level4Manager>();
 
         }
 

@@ -51,10 +51,10 @@ public class ShieldButton : MonoBehaviour
                 thirdArmor.ActivateShield();
             }
 
-            GameObject ship10 = GameObject.FindGameObjectWithTag("Raptor");
-            if (ship10 != null)
+            GameObject ship4 = GameObject.FindGameObjectWithTag("Raptor");
+            if (ship4 != null)
             {
-                raptorArmor = ship10.GetComponent<RaptorArmor>();
+                raptorArmor = ship4.GetComponent<RaptorArmor>();
                 raptorArmor.ActivateShield();
             }
         }
