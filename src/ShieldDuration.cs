@@ -30,7 +30,7 @@ public class ShieldDuration : MonoBehaviour {
 		} else {
 
 			// Refill before hiding so the next activation gets the full timeout.
-			_minigunTimeRemaining = minigunTimeout;;
+			_minigunTimeRemaining = minigunTimeout;
 			gameObject.SetActive(false);
 
 			if (freeShip != null) {
